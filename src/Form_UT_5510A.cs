@@ -293,7 +293,8 @@ namespace UT_5510
             sp.ReadTimeout = -1;   //设置超时读取时间
             sp.RtsEnable = false;
 
-            sp.ReceivedBytesThreshold = 1;
+            // Mono's SerialPort does not implement this setter and throws; there the timer reads.
+            if (Type.GetType("Mono.Runtime") == null) sp.ReceivedBytesThreshold = 1;
 
         }
         
@@ -979,6 +980,19 @@ namespace UT_5510
         {
             if (this.IsHandleCreated)//当句柄已经被创建时执行
             {
+                // Mono's SerialPort never raises DataReceived, so there the handler runs here, on
+                // this pool thread, when bytes are waiting, and never two runs at once.
+                if (isOpen && Type.GetType("Mono.Runtime") != null && Monitor.TryEnter(sp))
+                {
+                    try
+                    {
+                        if (sp.BytesToRead > 0) sp_DataReceived(sp, null);
+                    }
+                    finally
+                    {
+                        Monitor.Exit(sp);
+                    }
+                }
                 this.Invoke((EventHandler)(delegate
                 {
                     if (isOpen == true)
