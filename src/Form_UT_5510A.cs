@@ -1233,13 +1233,13 @@ namespace UT_5510
 
         private void btnSetBaudRate_Click(object sender, EventArgs e)
         {
-            SetDeviceAddr(DeviceAddrSet);
+            SetBaudRate(BaudRateSet);
         }
 
 
         private void btnSetAddr_Click(object sender, EventArgs e)
         {
-            SetBaudRate(BaudRateSet);
+            SetDeviceAddr(DeviceAddrSet);
         }
 
 
