@@ -131,7 +131,7 @@ namespace UT_5510
                     lbeInputStatus.Text = sInputStatus[LanguageType];
                     lbeLanguage.Text = sLanguage[LanguageType];
                     lbeOutputCtrl.Text = sOutputStatus[LanguageType];
-                    btnComCtrl.Text = sOpenCom[LanguageType];
+                    btnComCtrl.Text = isOpen ? sCloseCom[LanguageType] : sOpenCom[LanguageType];
                     btnSetAddr.Text = sWriteTo[LanguageType];
                     btnSetBaudRate.Text = sWriteTo[LanguageType];
                     btnInputScan.Text = sReadFrom[LanguageType];

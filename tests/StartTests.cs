@@ -40,9 +40,11 @@ namespace UT_5510A.Tests
             Assert.AreEqual("UT-5510A Test Software V1.0", form.Text);
             Assert.AreEqual("Open", TextOf("btnComCtrl"));
             Assert.AreEqual("Device Identify", TextOf("btnReadDevice"));
+            Click("btnComCtrl");
+            Assert.AreEqual("Close", TextOf("btnComCtrl"));
             Field<ComboBox>("cbxLanguage").SelectedIndex = 0;
             Assert.AreEqual("UT-5510A测试软件V1.0", form.Text);
-            Assert.AreEqual("打开串口", TextOf("btnComCtrl"));
+            Assert.AreEqual("关闭串口", TextOf("btnComCtrl"));
         }
 
         [Test]
