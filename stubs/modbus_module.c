@@ -160,7 +160,7 @@ int main(int argc, char **argv)
     if (argc > 2)
         inputs = strtol(argv[2], NULL, 0) & 0x0F;
     if (argc > 3)
-        baud_code = atoi(argv[3]) & 0x0F;
+        baud_code = strtol(argv[3], NULL, 0) & 0x0F;
     setvbuf(stdout, NULL, _IOLBF, 0);
 
     if (openpty(&master, &slave, NULL, NULL, NULL) < 0) {
