@@ -18,6 +18,7 @@
 #include <signal.h>
 #include <stdio.h>
 #include <stdlib.h>
+#include <string.h>
 #include <termios.h>
 #include <unistd.h>
 
@@ -116,21 +117,18 @@ static void handle_frame(const unsigned char *rx, int n)
             outputs |= 1 << (rx[3] & 3);
         else
             outputs &= ~(1 << (rx[3] & 3));
-        for (value = 0; value < 6; value++)
-            tx[value] = rx[value];
+        memcpy(tx, rx, 6);
         send_reply(tx, 6);
         break;
     case 0x0F:                                    /* write all outputs */
         outputs = rx[7] & 0x0F;
-        for (value = 0; value < 6; value++)
-            tx[value] = rx[value];
+        memcpy(tx, rx, 6);
         send_reply(tx, 6);
         break;
     case 0x06:                                    /* write address or baud code */
         if (reg != 5000 && reg != 5001)
             return;
-        for (value = 0; value < 6; value++)
-            tx[value] = rx[value];
+        memcpy(tx, rx, 6);
         send_reply(tx, 6);
         if (reg == 5000)
             address = rx[5];
