@@ -981,17 +981,24 @@ namespace UT_5510
             if (this.IsHandleCreated)//当句柄已经被创建时执行
             {
                 // Mono's SerialPort never raises DataReceived, so there the handler runs here, on
-                // this pool thread, when bytes are waiting, and never two runs at once.
-                if (isOpen && Type.GetType("Mono.Runtime") != null && Monitor.TryEnter(sp))
+                // this pool thread, when bytes are waiting, and the tick then runs again holding sp.
+                // A tick that finds sp held does nothing, so no reply is parsed and nothing is sent
+                // while a receive, which ends by clearing the input buffer, is in progress.
+                if (Type.GetType("Mono.Runtime") != null && !Monitor.IsEntered(sp))
                 {
-                    try
+                    if (Monitor.TryEnter(sp))
                     {
-                        if (sp.BytesToRead > 0) sp_DataReceived(sp, null);
+                        try
+                        {
+                            if (isOpen && sp.BytesToRead > 0) sp_DataReceived(sp, null);
+                            timeout(source, e);
+                        }
+                        finally
+                        {
+                            Monitor.Exit(sp);
+                        }
                     }
-                    finally
-                    {
-                        Monitor.Exit(sp);
-                    }
+                    return;
                 }
                 this.Invoke((EventHandler)(delegate
                 {

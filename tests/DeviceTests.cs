@@ -7,29 +7,43 @@ namespace UT_5510A.Tests
     [TestFixture]
     public class DeviceTests : FormTestBase
     {
+        /// <summary>The log as after a while of continuous scanning: each line added to it is slow.</summary>
+        void FillLog()
+        {
+            Field<TextBox>("tbxDisplay").Text = string.Concat(Enumerable.Repeat("Tx:01 02 00 00 00 04 79 C9 \r\nRx:01 02 01 05 61 8B \r\n", 250));
+        }
+
         [Test]
         public void OutputButtonSwitchesItsOutput()
         {
             OpenPort();
-            Click("btnVout2");
-            Assert.IsTrue(WaitFor(() => TextOf("lbeVout2Status") == "ON", 3000));
-            CollectionAssert.AreEqual(new[] { "OFF", "OFF", "ON", "OFF" }, Channels("lbeVout{0}Status"));
-            Assert.IsTrue(ShowsOn("picVout2"));
-            Click("btnVout2");
-            Assert.IsTrue(WaitFor(() => TextOf("lbeVout2Status") == "OFF", 3000));
-            Assert.IsFalse(ShowsOn("picVout2"));
+            FillLog();
+            for (int round = 1; round <= 3; round++)
+            {
+                Click("btnVout2");
+                Assert.IsTrue(WaitFor(() => TextOf("lbeVout2Status") == "ON", 3000), "round " + round);
+                CollectionAssert.AreEqual(new[] { "OFF", "OFF", "ON", "OFF" }, Channels("lbeVout{0}Status"));
+                Assert.IsTrue(ShowsOn("picVout2"));
+                Click("btnVout2");
+                Assert.IsTrue(WaitFor(() => TextOf("lbeVout2Status") == "OFF", 3000), "round " + round);
+                Assert.IsFalse(ShowsOn("picVout2"));
+            }
         }
 
         [Test]
         public void AllOutputsButtonSwitchesAllFour()
         {
             OpenPort();
-            Click("btnOutputAll");
-            Assert.AreEqual("All OFF", TextOf("btnOutputAll"));
-            Assert.IsTrue(WaitFor(() => Channels("lbeVout{0}Status").All(s => s == "ON"), 3000));
-            Click("btnOutputAll");
-            Assert.AreEqual("All ON", TextOf("btnOutputAll"));
-            Assert.IsTrue(WaitFor(() => Channels("lbeVout{0}Status").All(s => s == "OFF"), 3000));
+            FillLog();
+            for (int round = 1; round <= 3; round++)
+            {
+                Click("btnOutputAll");
+                Assert.AreEqual("All OFF", TextOf("btnOutputAll"));
+                Assert.IsTrue(WaitFor(() => Channels("lbeVout{0}Status").All(s => s == "ON"), 3000), "round " + round);
+                Click("btnOutputAll");
+                Assert.AreEqual("All ON", TextOf("btnOutputAll"));
+                Assert.IsTrue(WaitFor(() => Channels("lbeVout{0}Status").All(s => s == "OFF"), 3000), "round " + round);
+            }
         }
 
         [Test]
