@@ -383,9 +383,11 @@ namespace UT_5510
                 // tick.
                 isRxFinish = true;
                 isNoReturn = false;
+                // BeginInvoke, so this thread never waits on the UI thread, which may be closing
+                // the port and waiting for this handler to end.
                 if (this.IsHandleCreated)//当句柄已经被创建时执行
                 {
-                    this.Invoke((EventHandler)(delegate
+                    this.BeginInvoke((EventHandler)(delegate
                     {
                         if (!isHexRx)//不选中
                         {
@@ -408,8 +410,8 @@ namespace UT_5510
                     }));
                 }
 
-                // Any bytes that arrived during the display update are dropped, so the next event
-                // starts from a fresh frame.
+                // Any bytes that arrived after the read are dropped, so the next event starts from
+                // a fresh frame.
                 sp.DiscardInBuffer();//清空接收缓冲区
             }
             catch (Exception)
