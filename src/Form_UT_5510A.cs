@@ -366,11 +366,13 @@ namespace UT_5510
                 String RecvDataText = null;
 
                 // Only bytes already in the buffer are read. The copy into RxBuf and RxLen is left
-                // for the timer to parse once isRxFinish is set.
+                // for the timer to parse once isRxFinish is set; a burst too long for RxBuf leaves
+                // RxLen at 0, which the parser reports as unidentifiable.
                 Byte[] ReceiveData = new Byte[sp.BytesToRead];
                 sp.Read(ReceiveData, 0, ReceiveData.Length);
                 
-                if (sp.BytesToRead < 256)
+                RxLen = 0;
+                if (ReceiveData.Length <= RxBuf.Length)
                 {
                     for (int i = 0; i < ReceiveData.Length; i++)
                     {
