@@ -344,7 +344,7 @@ namespace UT_5510
                 }
 
             }
-            catch (System.Data.EvaluateException error)
+            catch (Exception error)
             {
                 MessageBox.Show(error.Message, sErrorTips[LanguageType]);
             }
