@@ -258,7 +258,7 @@ namespace UT_5510
 
             sp.BaudRate = Convert.ToInt32(cbxBaudRate.Text.Trim());   //波特率
 
-            float f = Convert.ToSingle(cbxStopBits.Text.Trim()); //停止位
+            float f = Convert.ToSingle(cbxStopBits.Text.Trim(), System.Globalization.CultureInfo.InvariantCulture); //停止位
             if (f == 1.5)
             {
                 sp.StopBits = StopBits.OnePointFive;
