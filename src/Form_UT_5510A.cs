@@ -987,14 +987,18 @@ namespace UT_5510
                 // Mono's SerialPort never raises DataReceived, so there the handler runs here, on
                 // this pool thread, when bytes are waiting, and the tick then runs again holding sp.
                 // A tick that finds sp held does nothing, so no reply is parsed and nothing is sent
-                // while a receive, which ends by clearing the input buffer, is in progress.
+                // while a receive, which ends by clearing the input buffer, is in progress. A line
+                // that has gone away fails the check for waiting bytes; the tick still runs, so its
+                // sends report the error.
                 if (Type.GetType("Mono.Runtime") != null && !Monitor.IsEntered(sp))
                 {
                     if (Monitor.TryEnter(sp))
                     {
                         try
                         {
-                            if (isOpen && sp.BytesToRead > 0) sp_DataReceived(sp, null);
+                            bool waiting = false;
+                            try { waiting = isOpen && sp.BytesToRead > 0; } catch (System.IO.IOException) { }
+                            if (waiting) sp_DataReceived(sp, null);
                             timeout(source, e);
                         }
                         finally

@@ -51,6 +51,8 @@ namespace UT_5510A.Tests
             module.StandardInput.WriteLine("0xA");
             module.StandardInput.Flush();
             Assert.IsTrue(WaitFor(() => Channels("lbeVin{0}Status").SequenceEqual(new[] { "OFF", "ON", "OFF", "ON" }), 4000));
+            StopModule();                                   // the line goes away while scanning
+            Assert.IsTrue(WaitForMessage("发送数据时出错", 3000));
             Field<CheckBox>("ckbContinueScan").Checked = false;
             Assert.IsTrue(Field<Button>("btnComCtrl").Enabled);
         }
