@@ -1182,10 +1182,7 @@ namespace UT_5510
         /// </summary>
         private byte GetComboxIndex(ComboBox cbx)    //获取组合框的下拉索引
         {
-            byte ch=(byte)cbx.SelectedIndex;
-            
-
-            return ch;
+            return (byte)cbx.SelectedIndex;
         }
 
         private void btnVout0_Click(object sender, EventArgs e)
@@ -1346,8 +1343,7 @@ namespace UT_5510
             {
                 String baudrateStr = "";
                 String parityType = "";
-                byte index = BaudRate;
-                switch(index)
+                switch(BaudRate)
                 {
                     case 0:
                     case 8:
